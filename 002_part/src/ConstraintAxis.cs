@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Stored by index in serialized data; keep the existing order.
+/// </summary>
+[Serializable]
+public enum ConstraintAxis
+{
+	X,
+	Y,
+	Z,
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[Serializable]
+public class GameIntro : UnityEngine.MonoBehaviour
+{
+	public Texture2D touchtoplay;
+	public bool is_game_play;
+
+	/// <summary>
+	/// The ball waits on spot 1 while the intro camera animation plays.
+	/// </summary>
+	public virtual void Start()
+	{
+		GameObject.Find("soccer_ball").SendMessage("position_change", 1);
+		GetComponent<Animation>().Play("camera movement");
+	}
+
+	/// <summary>
+	/// Reached from touchtoplay. Clearing is_game_over lets throwball.gamesceneset start updating
+	/// the mode's counters and timer.
+	/// </summary>
+	public virtual void stopanimation()
+	{
+		is_game_play = true;
+		GetComponent<Animation>().Stop("camera movement");
+		throwball.is_game_over = false;
+		GameObject.Find("soccer_ball").SendMessage("position_change", 1);
+	}
+}
