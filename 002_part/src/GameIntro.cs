@@ -16,7 +16,7 @@ public class GameIntro : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		GameObject.Find("soccer_ball").SendMessage("position_change", 1);
-		GetComponent<Animation>().Play("camera movement");
+		GetComponent<UnityEngine.Animation>().Play("camera movement");
 	}
 
 	/// <summary>
@@ -26,7 +26,7 @@ public class GameIntro : UnityEngine.MonoBehaviour
 	public virtual void stopanimation()
 	{
 		is_game_play = true;
-		GetComponent<Animation>().Stop("camera movement");
+		GetComponent<UnityEngine.Animation>().Stop("camera movement");
 		throwball.is_game_over = false;
 		GameObject.Find("soccer_ball").SendMessage("position_change", 1);
 	}

@@ -29,7 +29,7 @@ public class RightUpCatchTrigger : MonoBehaviour
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)
 				{
 					goal_keeper.goalkeeperstate = goalkeeper.RightUp;
-					GoalKeeper.GetComponent<Animation>().Play("rght_up");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("rght_up");
 				}
 			}
 		}

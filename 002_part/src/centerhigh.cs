@@ -34,8 +34,8 @@ public class centerhigh : MonoBehaviour
 				{
 					goal_keeper.goalkeeperstate = goalkeeper.central_highcatch;
 					// Doubled speed shortens this catch so it can reach the ball in time.
-					GoalKeeper.GetComponent<Animation>()["gk_highcatch"].speed = 2f;
-					GoalKeeper.GetComponent<Animation>().Play("gk_highcatch");
+					GoalKeeper.GetComponent<UnityEngine.Animation>()["gk_highcatch"].speed = 2f;
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("gk_highcatch");
 				}
 			}
 		}

@@ -31,7 +31,7 @@ public class centerlow : MonoBehaviour
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)
 				{
 					goal_keeper.goalkeeperstate = goalkeeper.central_lowcatch;
-					GoalKeeper.GetComponent<Animation>().Play("gk_low_catch");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("gk_low_catch");
 				}
 			}
 		}

@@ -30,7 +30,7 @@ public class centermedium : MonoBehaviour
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && !other.gameObject.GetComponent<Rigidbody>().isKinematic)
 				{
 					goal_keeper.goalkeeperstate = goalkeeper.central_lowcatch;
-					GoalKeeper.GetComponent<Animation>().Play("gk_central_catch");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("gk_central_catch");
 				}
 			}
 		}

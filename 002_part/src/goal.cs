@@ -7,7 +7,7 @@ public class goal : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		if (!base.GetComponent<Animation>().IsPlaying("Goal"))
+		if (!base.GetComponent<UnityEngine.Animation>().IsPlaying("Goal"))
 		{
 			base.gameObject.active = false;
 		}

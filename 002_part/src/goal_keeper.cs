@@ -23,8 +23,8 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		// Both catch clips play at double speed.
-		GetComponent<Animation>()["gk_long_right_catch"].speed = 2f;
-		GetComponent<Animation>()["gk_low_catch"].speed = 2f;
+		GetComponent<UnityEngine.Animation>()["gk_long_right_catch"].speed = 2f;
+		GetComponent<UnityEngine.Animation>()["gk_low_catch"].speed = 2f;
 		football = GameObject.Find("soccer_ball");
 	}
 
@@ -35,7 +35,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 		{
 			case goalkeeper.idle:
 				{
-					GetComponent<Animation>().CrossFade("idle");
+					GetComponent<UnityEngine.Animation>().CrossFade("idle");
 					float magnitude = (transform.position - football.gameObject.transform.position).magnitude;
 					// The keeper faces the ball only while it is more than 7 units away. Keeping
 					// its own y means it turns only around the vertical axis.
@@ -48,7 +48,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 			case goalkeeper.RightUp:
 				// After the clip ends, the keeper waits a further 0.5 s before going idle.
 				// wait_time is shared by all states and is cleared on each return.
-				if (!GetComponent<Animation>().IsPlaying("rght_up"))
+				if (!GetComponent<UnityEngine.Animation>().IsPlaying("rght_up"))
 				{
 					wait_time += Time.deltaTime;
 					if (!(wait_time <= 0.5f))
@@ -58,7 +58,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 					}
 					break;
 				}
-				times = GetComponent<Animation>()["rght_up"].normalizedTime;
+				times = GetComponent<UnityEngine.Animation>()["rght_up"].normalizedTime;
 				// For the first 5% of the clip (15% for low dives) the keeper's x follows the
 				// ball, lining the dive up with the shot.
 				if (!(times >= 0.05f))
@@ -68,7 +68,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 				}
 				break;
 			case goalkeeper.rght_down:
-				if (!GetComponent<Animation>().IsPlaying("rght_down"))
+				if (!GetComponent<UnityEngine.Animation>().IsPlaying("rght_down"))
 				{
 					wait_time += Time.deltaTime;
 					if (!(wait_time <= 0.5f))
@@ -78,7 +78,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 					}
 					break;
 				}
-				times = GetComponent<Animation>()["rght_down"].normalizedTime;
+				times = GetComponent<UnityEngine.Animation>()["rght_down"].normalizedTime;
 				if (!(times >= 0.15f))
 				{
 					transform.position = new Vector3(football.gameObject.transform.position.x, transform.position.y, transform.position.z);
@@ -86,7 +86,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 				}
 				break;
 			case goalkeeper.LeftUp:
-				if (!GetComponent<Animation>().IsPlaying("left_up"))
+				if (!GetComponent<UnityEngine.Animation>().IsPlaying("left_up"))
 				{
 					wait_time += Time.deltaTime;
 					if (!(wait_time <= 0.5f))
@@ -96,7 +96,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 					}
 					break;
 				}
-				times = GetComponent<Animation>()["left_up"].normalizedTime;
+				times = GetComponent<UnityEngine.Animation>()["left_up"].normalizedTime;
 				if (!(times >= 0.05f))
 				{
 					transform.position = new Vector3(football.gameObject.transform.position.x, transform.position.y, transform.position.z);
@@ -104,7 +104,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 				}
 				break;
 			case goalkeeper.lft_down:
-				if (!GetComponent<Animation>().IsPlaying("left_down"))
+				if (!GetComponent<UnityEngine.Animation>().IsPlaying("left_down"))
 				{
 					wait_time += Time.deltaTime;
 					if (!(wait_time <= 0.5f))
@@ -114,7 +114,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 					}
 					break;
 				}
-				times = GetComponent<Animation>()["left_down"].normalizedTime;
+				times = GetComponent<UnityEngine.Animation>()["left_down"].normalizedTime;
 				if (!(times >= 0.15f))
 				{
 					transform.position = new Vector3(football.gameObject.transform.position.x, transform.position.y, transform.position.z);
@@ -125,7 +125,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 			case goalkeeper.rght_longup:
 				break;
 			case goalkeeper.central_lowcatch:
-				if (!GetComponent<Animation>().IsPlaying("gk_low_catch"))
+				if (!GetComponent<UnityEngine.Animation>().IsPlaying("gk_low_catch"))
 				{
 					wait_time += Time.deltaTime;
 					if (!(wait_time <= 0.5f))
@@ -136,7 +136,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 				}
 				break;
 			case goalkeeper.central_highcatch:
-				if (!GetComponent<Animation>().IsPlaying("gk_highcatch"))
+				if (!GetComponent<UnityEngine.Animation>().IsPlaying("gk_highcatch"))
 				{
 					wait_time += Time.deltaTime;
 					// A high catch waits only 0.1 s.

@@ -28,7 +28,7 @@ public class left_down : MonoBehaviour
 			{
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)
 				{
-					GoalKeeper.GetComponent<Animation>().Play("left_down");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("left_down");
 					// The state is set after Play here. Other zones set it first, but the order
 					// does not matter within this call.
 					goal_keeper.goalkeeperstate = goalkeeper.lft_down;

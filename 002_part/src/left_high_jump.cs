@@ -30,7 +30,7 @@ public class left_high_jump : MonoBehaviour
 				{
 					// Only the animation plays here. The state stays idle, so another zone can
 					// still start a save afterwards.
-					GoalKeeper.GetComponent<Animation>().Play("long_left_catch");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("long_left_catch");
 				}
 			}
 		}

@@ -29,7 +29,7 @@ public class left_up : MonoBehaviour
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)
 				{
 					goal_keeper.goalkeeperstate = goalkeeper.LeftUp;
-					GoalKeeper.GetComponent<Animation>().Play("left_up");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("left_up");
 				}
 			}
 		}

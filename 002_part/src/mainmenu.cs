@@ -122,14 +122,14 @@ public class mainmenu : MonoBehaviour
 		{
 			// Finds buttons by their full path, so renaming or moving these objects breaks this
 			// step.
-			GameObject.Find("mainmenu/btn_target").GetComponent<Animation>().Play("out_target");
-			GameObject.Find("mainmenu/btn_chance").GetComponent<Animation>().Play("out_chance");
-			GameObject.Find("mainmenu/btn_timed").GetComponent<Animation>().Play("out_timed");
-			GameObject.Find("mainmenu/btn_2player").GetComponent<Animation>().Play("out_2player");
-			GameObject.Find("mainmenu/btn_practes").GetComponent<Animation>().Play("out_practic");
-			GameObject.Find("mainmenu/btn2_moregames").GetComponent<Animation>().Play("btn2_out_moregames");
-			GameObject.Find("mainmenu/btn2_rate").GetComponent<Animation>().Play("btn2_out_rate");
-			GameObject.Find("mainmenu/btn2_speaker").GetComponent<Animation>().Play("btn2_out_exit");
+			GameObject.Find("mainmenu/btn_target").GetComponent<UnityEngine.Animation>().Play("out_target");
+			GameObject.Find("mainmenu/btn_chance").GetComponent<UnityEngine.Animation>().Play("out_chance");
+			GameObject.Find("mainmenu/btn_timed").GetComponent<UnityEngine.Animation>().Play("out_timed");
+			GameObject.Find("mainmenu/btn_2player").GetComponent<UnityEngine.Animation>().Play("out_2player");
+			GameObject.Find("mainmenu/btn_practes").GetComponent<UnityEngine.Animation>().Play("out_practic");
+			GameObject.Find("mainmenu/btn2_moregames").GetComponent<UnityEngine.Animation>().Play("btn2_out_moregames");
+			GameObject.Find("mainmenu/btn2_rate").GetComponent<UnityEngine.Animation>().Play("btn2_out_rate");
+			GameObject.Find("mainmenu/btn2_speaker").GetComponent<UnityEngine.Animation>().Play("btn2_out_exit");
 		}
 	}
 	public virtual IEnumerator action_up()

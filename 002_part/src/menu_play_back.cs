@@ -120,9 +120,9 @@ public virtual void  OnMouseUp (){
 			// Lookups by name fail if these objects are renamed or inactive, since Find skips
 			// inactive objects.
 			GameObject.Find("flag").SendMessage("resetflage");
-			GameObject.Find("GameObject/btn_play").GetComponent<Animation>().Play("btn_play_normal");
-			GameObject.Find("GameObject/btn_team").GetComponent<Animation>().Play("btn_team_normal");
-			GameObject.Find("GameObject/btn_setting").GetComponent<Animation>().Play("btn_setting_normal");
+			GameObject.Find("GameObject/btn_play").GetComponent<UnityEngine.Animation>().Play("btn_play_normal");
+			GameObject.Find("GameObject/btn_team").GetComponent<UnityEngine.Animation>().Play("btn_team_normal");
+			GameObject.Find("GameObject/btn_setting").GetComponent<UnityEngine.Animation>().Play("btn_setting_normal");
 		}
 		
 	}

@@ -30,7 +30,7 @@ public class rght_down : MonoBehaviour
 				{
 					Debug.Log("gk_low_catch");
 					goal_keeper.goalkeeperstate = goalkeeper.rght_down;
-					GoalKeeper.GetComponent<Animation>().Play("rght_down");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("rght_down");
 				}
 			}
 		}

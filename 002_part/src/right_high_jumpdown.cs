@@ -30,7 +30,7 @@ public class right_high_jumpdown : MonoBehaviour
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)
 				{
 					goal_keeper.goalkeeperstate = goalkeeper.RightUp;
-					GoalKeeper.GetComponent<Animation>().Play("rght_up");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("rght_up");
 				}
 			}
 		}

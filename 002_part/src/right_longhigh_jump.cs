@@ -29,7 +29,7 @@ public class right_longhigh_jump : MonoBehaviour
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)
 				{
 					goal_keeper.goalkeeperstate = goalkeeper.rght_longup;
-					GoalKeeper.GetComponent<Animation>().Play("gk_long_right_catch");
+					GoalKeeper.GetComponent<UnityEngine.Animation>().Play("gk_long_right_catch");
 				}
 			}
 		}
