@@ -27,13 +27,13 @@ public class MainMenuController : MonoBehaviour
             PlayerPrefs.SetInt("playerteam",4);
             PlayerPrefs.SetInt("oppentsteam",1);
         }
-        // Sound and Music default to on. The object named GameObject is told to start music only
-        // on this first run.
+        // Sound and Music default to on. The music player on the object named Music is told to
+        // start only on this first run.
         if(!PlayerPrefs.HasKey("sound"))
         {
             PlayerPrefs.SetInt("sound",1);
             PlayerPrefs.SetInt("Music",1);
-            GameObject.Find("GameObject").SendMessage("music_on");
+            GameObject.Find("Music").SendMessage("music");
         }
         // Static, so all buttons share it; opening credits or help blocks every button until this
         // is cleared.
