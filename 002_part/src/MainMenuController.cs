@@ -15,7 +15,7 @@ public class MainMenuController : MonoBehaviour
     public GameObject selection_team;
     public GameObject gameobject;
     public GameObject window_exit;
-    public static bool is_child_window_show;
+    public static bool is_child_window_show { get { return mainmenu.is_child_window_show; } set { mainmenu.is_child_window_show = value; } }
     public static bool leadbolt_fre;
 
     void Start()
