@@ -121,8 +121,16 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 					wait_time = 0f;
 				}
 				break;
-			// This state never goes back to idle here.
 			case goalkeeper.rght_longup:
+				if (!GetComponent<UnityEngine.Animation>().IsPlaying("gk_long_right_catch"))
+				{
+					wait_time += Time.deltaTime;
+					if (!(wait_time <= 0.5f))
+					{
+						goalkeeperstate = goalkeeper.idle;
+						wait_time = 0f;
+					}
+				}
 				break;
 			case goalkeeper.central_lowcatch:
 				if (!GetComponent<UnityEngine.Animation>().IsPlaying("gk_low_catch"))
