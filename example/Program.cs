@@ -38,7 +38,7 @@ public static class Program
 				Engine.Frame();
 				return;
 			case "tap" when target != null && target.GetComponent<GUITexture>() != null:
-				Rect r = target.GetComponent<GUITexture>().screenRect;
+				Rect r = target.GetComponent<GUITexture>().GetScreenRect();
 				var point = new Vector2(r.x + r.width / 2f, r.y + r.height / 2f);
 				Engine.Touch(point, TouchPhase.Began);
 				Engine.Frame();
@@ -91,7 +91,7 @@ public static class Program
 		GUITexture gui = o.GetComponent<GUITexture>();
 		if (gui != null)
 		{
-			Rect r = gui.screenRect;
+			Rect r = gui.GetScreenRect();
 			text += ", screen (" + (r.x + r.width / 2f) + ", " + (r.y + r.height / 2f) + "), texture " + gui.texture.name;
 		}
 		else if (Camera.main != null)

@@ -79,7 +79,6 @@ namespace UnityEngine
 	public enum WrapMode
 	{
 		Default = 0,
-		Once = 1,
 		Loop = 2,
 	}
 
@@ -95,7 +94,6 @@ namespace UnityEngine
 		public float length;
 		public float speed = 1f;
 		public float time;
-		public float weight;
 		public bool enabled;
 		public WrapMode wrapMode;
 
@@ -134,6 +132,7 @@ namespace UnityEngine
 		/// <summary>Fades are instant here: the clip plays at full weight and the others stop.</summary>
 		public void CrossFade(string animation) => Play(animation);
 
+		/// <summary>Instant too: a weight above 0 plays the clip, along with the others; 0 stops it.</summary>
 		public bool Blend(string animation, float targetWeight = 1f)
 		{
 			AnimationState s = this[animation];
@@ -141,7 +140,6 @@ namespace UnityEngine
 			{
 				s.time = 0f;
 			}
-			s.weight = targetWeight;
 			s.enabled = targetWeight > 0f;
 			return true;
 		}
@@ -178,9 +176,9 @@ namespace UnityEngine
 		public Texture texture;
 		public Rect pixelInset;
 
-		public Rect screenRect => new Rect(transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
+		public Rect GetScreenRect() => new Rect(transform.position.x * Screen.width + pixelInset.x, transform.position.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
 
-		public bool HitTest(Vector3 screenPosition) => screenRect.Contains(screenPosition);
+		public bool HitTest(Vector3 screenPosition) => GetScreenRect().Contains(screenPosition);
 	}
 
 	public static class GUI
@@ -215,7 +213,6 @@ namespace UnityEngine
 
 	public enum ForceMode
 	{
-		Force = 0,
 		Impulse = 1,
 	}
 
@@ -226,13 +223,13 @@ namespace UnityEngine
 		public bool isKinematic;
 		public float drag;
 		public float angularDrag = 0.05f;
-		public float mass = 1f;
 
 		public void Sleep() => velocity = Vector3.zero;
 
+		/// <summary>An impulse along the object's own axes, on a mass of 1.</summary>
 		public void AddRelativeForce(Vector3 force, ForceMode mode)
 		{
-			velocity += transform.rotation * force * (mode == ForceMode.Impulse ? 1f : Time.deltaTime) / mass;
+			velocity += transform.rotation * force;
 		}
 	}
 
@@ -244,11 +241,10 @@ namespace UnityEngine
 	/// <summary>An axis-aligned box around the object's position.</summary>
 	public class BoxCollider : Collider
 	{
-		public Vector3 center;
 		public Vector3 size = new Vector3(1f, 1f, 1f);
 
-		internal Vector3 Min => transform.position + center - size / 2f;
-		internal Vector3 Max => transform.position + center + size / 2f;
+		internal Vector3 Min => transform.position - size / 2f;
+		internal Vector3 Max => transform.position + size / 2f;
 
 		internal bool Overlaps(BoxCollider o) =>
 			Min.x < o.Max.x && o.Min.x < Max.x && Min.y < o.Max.y && o.Min.y < Max.y && Min.z < o.Max.z && o.Min.z < Max.z;
