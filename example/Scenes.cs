@@ -169,6 +169,7 @@ public static class Scenes
 		Add<goal_keeper>(keeper, k => k.mainwall = wall);
 		Add<uniform>(keeper, u => { u.textures = Texs("kit1", "kit2", "kit3", "kit4", "kit5"); u.goalkeeper = keeper; });
 
+		// The click marker that throwball clones waits out of sight, below the pitch.
 		GameObject ball = Obj("soccer_ball", y: 0.3799974f), shadow = Obj("shadow"), marker = Obj("click", y: -50f);
 		ball.tag = "football";
 		Add<touchonfootball>(ball);
@@ -228,8 +229,9 @@ public static class Scenes
 		GameObject line = Obj("goal line", y: 1.3f, z: -18.5f);
 		Box(line, 8f, 2.6f, 1f, true);
 		Add<FootballTriggerWatcher>(line);
-		Add<SmoothFollow>(Obj("Follow Camera", y: 5f, z: 10f), s => s.target = ball.transform);
-		Add<Camera>(GameObject.Find("Follow Camera"));
+		GameObject follow = Obj("Follow Camera", y: 5f, z: 10f);
+		Add<Camera>(follow);
+		Add<SmoothFollow>(follow, s => s.target = ball.transform);
 		Add<facetocamera>(Obj("billboard", x: 10f, y: 2f, z: -25f));
 		Add<ProgressBar>(Obj("progress bar"), p => p.Bar = Tex("progress"));
 		GameObject jump = Obj("btn jump");

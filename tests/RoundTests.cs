@@ -200,7 +200,7 @@ public class RoundTests : Play
 		Round(game_status.Chance);
 		Shots(Misses(5));
 		Assert.Equal(("0", "50", 50), (Text("total score"), Text("best score"), PlayerPrefs.GetInt("best_score2")));
-		Do("click result panel/btn quit");
+		Do("tap result panel/btn quit");
 		Assert.Contains("Application.Quit", log.ToString());
 		Do("click result panel/btn replay");
 		Assert.Contains("Loaded level 0", log.ToString());
@@ -213,7 +213,7 @@ public class RoundTests : Play
 		Do("click btn pause");
 		Assert.True(Time.timeScale == 0f && Shown("pause") && Shown("commen"));
 		Assert.Contains("AdsManager.ShowUnityAdmob", log.ToString());
-		Do("click pause/btn resume");
+		Do("tap pause/btn resume");
 		Assert.True(Time.timeScale == 1f && !Find("pause").active && !Find("commen").active);
 		log.GetStringBuilder().Clear();
 		Do("click btn pause", "click pause/btn retry");
