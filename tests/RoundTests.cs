@@ -23,12 +23,15 @@ public class RoundTests : Play
 
 	static Vector3 Screen(Vector3 world) => Camera.main.WorldToScreenPoint(world);
 
+	/// <summary>The start's kick command, released over the aimed world point.</summary>
+	static string Kick(Vector3 aim) => FormattableString.Invariant($"kick {Screen(aim).x} {Screen(aim).y}");
+
 	/// <summary>Each kick at its aim, with the 4.1 s after it that bring the ball back.</summary>
 	static void Shots(params Vector3[] aims)
 	{
 		foreach (Vector3 aim in aims)
 		{
-			Do(FormattableString.Invariant($"kick {Screen(aim).x} {Screen(aim).y}"), "wait 4.1");
+			Do(Kick(aim), "wait 4.1");
 		}
 	}
 
@@ -87,7 +90,7 @@ public class RoundTests : Play
 		Do("click btn next");
 		Assert.Equal(0f, ball.velocity.magnitude);
 		Assert.Contains(Position("soccer_ball").ToString(), new[] { "(0.0, 0.4, 0.0)", "(-13.2, 0.4, 0.0)", "(13.2, 0.4, 0.0)" });
-		Do(FormattableString.Invariant($"kick {Screen(over).x} {Screen(over).y}"), "wait 3.9");
+		Do(Kick(over), "wait 3.9");
 		Assert.NotEqual(0f, ball.velocity.magnitude);
 		Do("wait 0.2");
 		Assert.Equal(0f, ball.velocity.magnitude);
@@ -97,7 +100,7 @@ public class RoundTests : Play
 	public void TheInnerTargetScoresFiftyTheOuterThirtyAndTheBannerShowsWhileGoalPlays()
 	{
 		Round(game_status.Practic);
-		Do(FormattableString.Invariant($"kick {Screen(inner).x} {Screen(inner).y}"), "wait 0.6");
+		Do(Kick(inner), "wait 0.6");
 		Assert.Equal("050", Text("score"));
 		Assert.True(Shown("goal") && Playing("goal", "Goal"));
 		Do("wait 1.5");
@@ -235,7 +238,7 @@ public class RoundTests : Play
 	public void TheKeeperDivesFollowsTheBallEarlyReturnsToIdleAndFacesTheBall()
 	{
 		Round(game_status.Practic);
-		Do(FormattableString.Invariant($"kick {Screen(inner).x} {Screen(inner).y}"));
+		Do(Kick(inner));
 		for (int frame = 0; frame < 50 && goal_keeper.goalkeeperstate == goalkeeper.idle; frame++)
 		{
 			Engine.Frame();
@@ -308,7 +311,7 @@ public class RoundTests : Play
 	public void ABallThroughADirectionZoneTurnsTheStrikerWhoRunsWhileForwardIsHeld()
 	{
 		Round(game_status.Practic);
-		Do("axis Vertical 1", FormattableString.Invariant($"kick {Screen(inner).x} {Screen(inner).y}"), "wait 0.3");
+		Do("axis Vertical 1", Kick(inner), "wait 0.3");
 		Assert.Equal(90f, Find("SoccerPlayer").transform.eulerAngles.y, 1);
 		Assert.True(Playing("SoccerPlayer", "run"));
 		Do("axis Vertical 0", "wait 0.02");
