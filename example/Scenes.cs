@@ -68,8 +68,8 @@ public static class Scenes
 	static void Menu()
 	{
 		slot = 0;
-		// Scripts run in the order that their objects are made: the credit window comes after the
-		// menu buttons, so that the back key that closes it is not also read as a quit.
+		// Scripts run in the order that their objects are made: the credit and help windows come after
+		// the menu buttons, so that the back key that closes one is not also read as a quit.
 		GameObject music = Obj("Music"), menu = Obj("GameObject"), main = Obj("mainmenu");
 		var controllers = new[] { ("btn_play", Btn.Play), ("btn_team", Btn.Tournament), ("btn_setting", Btn.Setting),
 			("btn_moregames", Btn.MoreGames), ("btn_adsfree", Btn.AdsFree), ("btn_credits", Btn.Credit), ("btn_help", Btn.Helps) }
@@ -127,6 +127,7 @@ public static class Scenes
 		Gui(credit, "credit", true);
 		Add<credit>(credit);
 		Gui(help, "help", true);
+		Add<credit>(help);
 		foreach (var (name, type) in new[] { ("play", MenuAction.Play), ("back", MenuAction.Back), ("adsfree", MenuAction.Adsfree) })
 		{
 			GameObject b = Obj(name, team);

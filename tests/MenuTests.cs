@@ -106,6 +106,10 @@ public class MenuTests : Play
 		Assert.True(Find("credit").activeInHierarchy);
 		Do("click credit", "wait 0.5", "click btn_help");
 		Assert.True(Find("help").activeInHierarchy);
+		Do("click help");
+		Assert.False(Find("help").activeInHierarchy);
+		Do("wait 0.6", "click btn_chance", "wait 1.7");
+		Assert.Contains("Loaded level 1", log.ToString());
 	}
 
 	[Fact]
