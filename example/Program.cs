@@ -70,6 +70,9 @@ public static class Program
 			case "show" when target != null:
 				Show(target);
 				return;
+			case "gui":
+				Console.WriteLine(string.Join(", ", GUI.drawn.Select(d => $"{d.image.name} at x {d.position.x}, y {d.position.y}, width {d.position.width}, height {d.position.height}")));
+				return;
 			case "prefs":
 				Console.WriteLine(string.Join(", ", new[] { "playerteam", "oppentsteam", "sound", "Music", "is_tounament_match", "best_score1", "best_score2", "best_score3" }
 					.Where(PlayerPrefs.HasKey).Select(k => k + " " + PlayerPrefs.GetInt(k))));
@@ -87,7 +90,7 @@ public static class Program
 
 	static void Show(GameObject o)
 	{
-		string text = o.name + ": active " + o.activeInHierarchy + ", position " + o.transform.position;
+		string text = o.name + ": active " + o.activeInHierarchy + ", position " + o.transform.position + ", rotation " + o.transform.eulerAngles;
 		GUITexture gui = o.GetComponent<GUITexture>();
 		if (gui != null)
 		{

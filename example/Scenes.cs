@@ -215,7 +215,8 @@ public static class Scenes
 		Clips(striker, 0.8f, "idle", "run");
 		Add<animationclips>(striker);
 		Add<Animation>(striker);
-		foreach (var (name, no, x) in new[] { ("left", 1, -15f), ("right", 2, 15f) })
+		// The direction zones leave the middle free: a straight shot turns the striker neither way.
+		foreach (var (name, no, x) in new[] { ("left", 1, -15.5f), ("right", 2, 15.5f) })
 		{
 			GameObject zone = Obj("direction " + name, x: x, y: 5f, z: -8f);
 			Box(zone, 30f, 20f, 1f, true);
