@@ -237,7 +237,8 @@ public class throwball : UnityEngine.MonoBehaviour
 			}
 		}
 		shadow.transform.position = new Vector3(transform.position.x, 0.2128144f, transform.position.z);
-		// Everything below needs the pointer to be over a collider, and hit feeds getposition.
+		// Aiming and shooting need the pointer to be over a collider, and hit feeds getposition; a
+		// release elsewhere only removes the click marker.
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if (Physics.Raycast(ray.origin, ray.direction, out hit))
 		{
@@ -289,6 +290,10 @@ public class throwball : UnityEngine.MonoBehaviour
 					UnityEngine.Object.Destroy(example);
 				}
 			}
+		}
+		else if (Input.GetButtonUp("Fire1") && example != null)
+		{
+			UnityEngine.Object.Destroy(example);
 		}
 		if (is_reset_timer_start)
 		{
@@ -504,9 +509,10 @@ public class throwball : UnityEngine.MonoBehaviour
 		{
 			countdown = 0f;
 		}
-		float num = Mathf.Floor(countdown / 60f);
-		float num2 = countdown % 60f;
-		// The float is rounded for display: 45.6 seconds shows as "00:46".
+		float num = Mathf.Floor(Mathf.Round(countdown) / 60f);
+		float num2 = Mathf.Round(countdown) % 60f;
+		// The time is rounded to whole seconds for display: 45.6 seconds shows as "00:46" and 59.7
+		// as "01:00".
 		string text = string.Format("{0:00}:{1:00}", num, num2);
 		time_text.text = text;
 	}

@@ -129,6 +129,7 @@ namespace UnityEngine
 		public static float Acos(float f) => MathF.Acos(f);
 		public static float Floor(float f) => MathF.Floor(f);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
+		public static float Round(float f) => MathF.Round(f);
 	}
 
 	public static class Random
