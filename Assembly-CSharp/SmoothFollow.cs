@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
-using Boo.Lang;
 
 /// <summary>
 ///  Simple camera script that smoothly follows a target with height damping
@@ -41,37 +38,33 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
 	/// </summary>
 	public int angle;
 
-	/// <summary>
-	/// These are stored as object, so each read unboxes through UnboxSingle and they must always
-	/// hold floats.
-	/// </summary>
-	private object currentHeight;
+	private float currentHeight;
 
-	private object wantedHeight;
+	private float wantedHeight;
 
-	private object currentx;
+	private float currentx;
 
-	private object wantedx;
+	private float wantedx;
 
-	private object currentz;
+	private float currentz;
 
-	private object wantedz;
+	private float wantedz;
 
 	public int anglex;
 
 	public int anglez;
 
-	private object wantedRotationAngle;
+	private float wantedRotationAngle;
 
-	private object currentRotationAngle;
+	private float currentRotationAngle;
 
-	private object wantedRotationAnglex;
+	private float wantedRotationAnglex;
 
-	private object currentRotationAnglex;
+	private float currentRotationAnglex;
 
-	private object wantedRotationAnglez;
+	private float wantedRotationAnglez;
 
-	private object currentRotationAnglez;
+	private float currentRotationAnglez;
 
 	public SmoothFollow()
 	{
@@ -102,7 +95,7 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		// A null or destroyed target converts to false, and the frame is skipped.
-		if (!(bool)target)
+		if (!target)
 		{
 			return;
 		}
@@ -120,31 +113,23 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
 		wantedx = target.position.x;
 		currentz = transform.position.z;
 		wantedz = target.position.z;
-		currentRotationAngle = Mathf.Lerp(RuntimeServices.UnboxSingle(currentRotationAngle), RuntimeServices.UnboxSingle(wantedRotationAngle), rotationDamping * Time.deltaTime);
-		currentRotationAnglex = Mathf.Lerp(RuntimeServices.UnboxSingle(currentRotationAnglex), RuntimeServices.UnboxSingle(wantedRotationAnglex), rotationDamping * Time.deltaTime);
-		currentRotationAnglez = Mathf.Lerp(RuntimeServices.UnboxSingle(currentRotationAnglez), RuntimeServices.UnboxSingle(wantedRotationAnglez), rotationDamping * Time.deltaTime);
-		currentHeight = Mathf.Lerp(RuntimeServices.UnboxSingle(currentHeight), RuntimeServices.UnboxSingle(wantedHeight), heightDamping * Time.deltaTime);
+		currentRotationAngle = Mathf.Lerp(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentRotationAnglex = Mathf.Lerp(currentRotationAnglex, wantedRotationAnglex, rotationDamping * Time.deltaTime);
+		currentRotationAnglez = Mathf.Lerp(currentRotationAnglez, wantedRotationAnglez, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		// x and z use heightDamping, not rotationDamping.
-		currentx = Mathf.Lerp(RuntimeServices.UnboxSingle(currentx), RuntimeServices.UnboxSingle(wantedx), heightDamping * Time.deltaTime);
-		currentz = Mathf.Lerp(RuntimeServices.UnboxSingle(currentz), RuntimeServices.UnboxSingle(wantedz), heightDamping * Time.deltaTime);
-		Quaternion quaternion = Quaternion.Euler(0f, RuntimeServices.UnboxSingle(currentRotationAngle), 0f);
+		currentx = Mathf.Lerp(currentx, wantedx, heightDamping * Time.deltaTime);
+		currentz = Mathf.Lerp(currentz, wantedz, heightDamping * Time.deltaTime);
+		Quaternion quaternion = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		transform.position = target.position;
 		// The camera is placed distance behind the target along the smoothed yaw. At yaw 0 and the
 		// default distance, that is 10 units back on z.
 		transform.position -= quaternion * Vector3.forward * distance;
-		object obj = currentHeight;
 		Vector3 position = transform.position;
-		float y;
 		// y and x are then replaced by their smoothed values, while z keeps the offset position.
-		position.y = (y = RuntimeServices.UnboxSingle(obj));
-		Vector3 position2;
-		transform.position = (position2 = position);
-		object obj2 = currentx;
-		Vector3 position3 = transform.position;
-		float x;
-		position3.x = (x = RuntimeServices.UnboxSingle(obj2));
-		Vector3 position4;
-		transform.position = (position4 = position3);
+		position.y = currentHeight;
+		position.x = currentx;
+		transform.position = position;
 		// LookAt runs last, so the camera aims from its final position.
 		transform.LookAt(target);
 	}

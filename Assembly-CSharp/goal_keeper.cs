@@ -1,7 +1,4 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [System.Serializable]
 public class goal_keeper : UnityEngine.MonoBehaviour

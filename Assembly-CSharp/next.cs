@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
-using Boo.Lang;
 
 /// <summary>
 /// Button that resets the ball on click, and hides itself when throwball asks.

@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 /// <summary>
 /// Controls the ball: aiming and shooting, spot changes, per-mode counters, scores and round end.
@@ -148,7 +145,7 @@ public class throwball : UnityEngine.MonoBehaviour
 			}
 		}
 		// Pads to three digits, so 80 shows as "080"; values above 999 show every digit.
-		score_text.text = RuntimeServices.op_Addition(string.Empty, string.Format("{0:000}", total_score));
+		score_text.text = string.Format("{0:000}", total_score);
 	}
 
 	public virtual void Start()
@@ -371,13 +368,13 @@ public class throwball : UnityEngine.MonoBehaviour
 		else if (gameStatus == game_status.Practic)
 		{
 			reset_position_value++;
-			print(RuntimeServices.op_Addition("reset_position_value  = ", reset_position_value));
+			print("reset_position_value  = " + reset_position_value);
 			// Practice changes spot only when the counter reaches a multiple of 3. tempno starts
 			// at 1.
 			if (reset_position_value % 3 == 0)
 			{
 				tempno = UnityEngine.Random.Range(1, 3000) % 3 + 1;
-				print(RuntimeServices.op_Addition("tempno  = ", tempno));
+				print("tempno  = " + tempno);
 			}
 			position_change(tempno);
 		}
@@ -394,16 +391,16 @@ public class throwball : UnityEngine.MonoBehaviour
 			is_player_1_turn = false;
 			player_gui.texture = player_2D[1];
 			total_score = player2_score;
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("is_player_1_turn===", is_player_1_turn), "total_score= "), player2_score));
-			score_text.text = RuntimeServices.op_Addition(string.Empty, string.Format("{0:000}", total_score));
+			Debug.Log("is_player_1_turn===" + is_player_1_turn + "total_score= " + player2_score);
+			score_text.text = string.Format("{0:000}", total_score);
 		}
 		else
 		{
 			is_player_1_turn = true;
 			player_gui.texture = player_2D[0];
 			total_score = player1_score;
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("is_player_1_turn===", is_player_1_turn), "total_score= "), player1_score));
-			score_text.text = RuntimeServices.op_Addition(string.Empty, string.Format("{0:000}", total_score));
+			Debug.Log("is_player_1_turn===" + is_player_1_turn + "total_score= " + player1_score);
+			score_text.text = string.Format("{0:000}", total_score);
 		}
 	}
 

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [Serializable]
 public class touchtoplay : UnityEngine.MonoBehaviour

@@ -1,7 +1,4 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [System.Serializable]
 public class uniform : UnityEngine.MonoBehaviour
@@ -14,7 +11,7 @@ public class uniform : UnityEngine.MonoBehaviour
 	{
 		// Gives 0 to 4, so textures needs at least five entries.
 		int num = UnityEngine.Random.Range(1, 3000) % 5;
-		Debug.Log(RuntimeServices.op_Addition("random no   =   ", num));
+		Debug.Log("random no   =   " + num);
 		goalkeeper.GetComponent<Renderer>().material.mainTexture = textures[num];
 	}
 }
