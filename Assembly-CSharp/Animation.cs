@@ -22,8 +22,7 @@ public class Animation : MonoBehaviour
 
     public void playanimation(int no)
 {
-    int choice = no;
-    if (choice == 0)
+    if (no == 0)
     {
     }
 }

@@ -28,23 +28,22 @@ public class animationclips : MonoBehaviour
     /// </summary>
     public void playanimation(int no)
 {
-    int choice = no;
-    if (choice == 1)
+    if (no == 1)
     {
         transform.eulerAngles = new Vector3(0, 90, 0) ;
         this.GetComponent<UnityEngine.Animation>().CrossFade ("run");
     }
-	else if (choice == 2)
+	else if (no == 2)
     {
         transform.eulerAngles = new Vector3(0, 270, 0) ;
         this.GetComponent<UnityEngine.Animation>().CrossFade ("run");
     }
-	else if (choice == 3)
+	else if (no == 3)
     {
         transform.eulerAngles = new Vector3(0, 180, 0) ;
         this.GetComponent<UnityEngine.Animation>().CrossFade ("run");
     }
-	else if (choice == 4)
+	else if (no == 4)
     {
         transform.eulerAngles = new Vector3(0, 180, 0) ;
         this.GetComponent<UnityEngine.Animation>().CrossFade ("run");

@@ -9,9 +9,8 @@ public class credit : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Back closes credits only while the menu flag says a child window is open.
-		if (Application.platform == RuntimePlatform.Android && Input.GetKeyUp(KeyCode.Escape) && mainmenu.is_child_window_show == flag)
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyUp(KeyCode.Escape) && mainmenu.is_child_window_show)
 		{
 			base.gameObject.active = false;
 			mainmenu.is_child_window_show = false;

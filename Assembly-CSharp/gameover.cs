@@ -22,10 +22,9 @@ public class gameover : MonoBehaviour
 	public virtual IEnumerator gameoverf(int gamelevel)
 	{
 		AdsManager.Instance.ShowUnityAdmob();
-		int best_score = 0;
 		// Each level has its own key, formed from "best_score" plus the level number. A missing
 		// key reads as 0, so any positive first score is saved.
-		best_score = PlayerPrefs.GetInt("best_score" + gamelevel);
+		int best_score = PlayerPrefs.GetInt("best_score" + gamelevel);
 		if (throwball.total_score > best_score)
 		{
 			// Saved only when strictly higher, so ties keep the old record.

@@ -27,8 +27,7 @@ public class goal_keeper : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		goalkeeper goalkeeper = goalkeeperstate;
-		switch (goalkeeper)
+		switch (goalkeeperstate)
 		{
 			case goalkeeper.idle:
 				{

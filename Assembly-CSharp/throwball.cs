@@ -124,7 +124,6 @@ public class throwball : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void total_scoreads(int score)
 	{
-		bool flag = true;
 		goaltexture.active = true;
 		set_power_bar(20f);
 		setfootball();
@@ -133,7 +132,7 @@ public class throwball : UnityEngine.MonoBehaviour
 		if (GameStatus == game_status.Player2)
 		{
 			// In Player2 the running total is replaced by the scorer's own total.
-			if (is_player_1_turn == flag)
+			if (is_player_1_turn)
 			{
 				player1_score += score;
 				total_score = player1_score;
@@ -165,12 +164,11 @@ public class throwball : UnityEngine.MonoBehaviour
 
 	public virtual void score_bar_set()
 	{
-		game_status gameStatus = GameStatus;
-		if (gameStatus == game_status.Target)
+		if (GameStatus == game_status.Target)
 		{
 			GameObject.Find("btn next").SendMessage("setnextbtn");
 		}
-		else if (gameStatus == game_status.Chance)
+		else if (GameStatus == game_status.Chance)
 		{
 			GameObject.Find("btn next").SendMessage("setnextbtn");
 			total_balls = 5;
@@ -185,14 +183,14 @@ public class throwball : UnityEngine.MonoBehaviour
 				Debug.Log("game over game over");
 			}
 		}
-		else if (gameStatus == game_status.TimeBase)
+		else if (GameStatus == game_status.TimeBase)
 		{
 			time_texture.gameObject.SetActive(true);
 			time_text.gameObject.SetActive(true);
 			// Matches the 60 second starting countdown.
 			time_text.text = "1:00";
 		}
-		else if (gameStatus == game_status.Player2)
+		else if (GameStatus == game_status.Player2)
 		{
 			GameObject.Find("btn next").SendMessage("setnextbtn");
 			total_balls = 5;
@@ -204,7 +202,7 @@ public class throwball : UnityEngine.MonoBehaviour
 			}
 			player_gui.gameObject.SetActive(true);
 		}
-		else if (gameStatus == game_status.Practic)
+		else if (GameStatus == game_status.Practic)
 		{
 			GameObject.Find("btn next").SendMessage("setnextbtn");
 		}
@@ -212,8 +210,7 @@ public class throwball : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (is_move_in_curve == flag && is_move_right)
+		if (is_move_in_curve && is_move_right)
 		{
 			transform.GetComponent<Rigidbody>().AddRelativeForce(Vector3.right * 10f, ForceMode.Impulse);
 			timer += Time.deltaTime;
@@ -223,7 +220,7 @@ public class throwball : UnityEngine.MonoBehaviour
 				timer = 0f;
 			}
 		}
-		if (is_move_in_curve == flag && !is_move_right)
+		if (is_move_in_curve && !is_move_right)
 		{
 			transform.GetComponent<Rigidbody>().AddRelativeForce(Vector3.left * 10f, ForceMode.Impulse);
 			timer += Time.deltaTime;
@@ -263,11 +260,11 @@ public class throwball : UnityEngine.MonoBehaviour
 					{
 						total_balls--;
 					}
-					if (GameStatus == game_status.Player2 && is_player_1_turn == flag && total_balls >= 0)
+					if (GameStatus == game_status.Player2 && is_player_1_turn && total_balls >= 0)
 					{
 						total_balls--;
 					}
-					if (GameStatus == game_status.Player2 && is_player_1_turn == flag && total_balls < 5)
+					if (GameStatus == game_status.Player2 && is_player_1_turn && total_balls < 5)
 					{
 						total_balls++;
 					}
@@ -327,8 +324,7 @@ public class throwball : UnityEngine.MonoBehaviour
 
 	public virtual void reset_position()
 	{
-		game_status gameStatus = GameStatus;
-		if (gameStatus == game_status.Target)
+		if (GameStatus == game_status.Target)
 		{
 			// The counter starts at 1, so spot 1 gets three shots, then spots 2 and 3 get three
 			// each. At 10 it wraps back to 1.
@@ -351,21 +347,21 @@ public class throwball : UnityEngine.MonoBehaviour
 				position_change(1);
 			}
 		}
-		else if (gameStatus == game_status.Chance)
+		else if (GameStatus == game_status.Chance)
 		{
 			// Range(1, 3000) returns 1 to 2999, and % 3 + 1 maps that to spot 1, 2 or 3.
 			position_change(UnityEngine.Random.Range(1, 3000) % 3 + 1);
 		}
-		else if (gameStatus == game_status.TimeBase)
+		else if (GameStatus == game_status.TimeBase)
 		{
 			position_change(UnityEngine.Random.Range(1, 3000) % 3 + 1);
 		}
-		else if (gameStatus == game_status.Player2)
+		else if (GameStatus == game_status.Player2)
 		{
 			position_change(1);
 			player2sceneplaymode();
 		}
-		else if (gameStatus == game_status.Practic)
+		else if (GameStatus == game_status.Practic)
 		{
 			reset_position_value++;
 			print("reset_position_value  = " + reset_position_value);
@@ -408,11 +404,10 @@ public class throwball : UnityEngine.MonoBehaviour
 	{
 		if (!is_game_over)
 		{
-			game_status gameStatus = GameStatus;
 			// Target mode shows its progress through the OnGUI bar instead.
-			if (!(gameStatus == game_status.Target))
+			if (GameStatus != game_status.Target)
 			{
-				if (gameStatus == game_status.Chance)
+				if (GameStatus == game_status.Chance)
 				{
 					if (total_balls >= 0)
 					{
@@ -423,11 +418,11 @@ public class throwball : UnityEngine.MonoBehaviour
 						Debug.Log("game over game over");
 					}
 				}
-				else if (gameStatus == game_status.TimeBase)
+				else if (GameStatus == game_status.TimeBase)
 				{
 					countdowntimer();
 				}
-				else if (gameStatus == game_status.Player2)
+				else if (GameStatus == game_status.Player2)
 				{
 					if (GameStatus == game_status.Player2 && !is_player_1_turn)
 					{
@@ -446,8 +441,7 @@ public class throwball : UnityEngine.MonoBehaviour
 	{
 		if (!is_gameover)
 		{
-			game_status gameStatus = GameStatus;
-			if (gameStatus == game_status.Target)
+			if (GameStatus == game_status.Target)
 			{
 				if (!(remaining_width > 0f))
 				{
@@ -455,7 +449,7 @@ public class throwball : UnityEngine.MonoBehaviour
 					is_gameover = true;
 				}
 			}
-			else if (gameStatus == game_status.Chance)
+			else if (GameStatus == game_status.Chance)
 			{
 				if (total_balls <= 0)
 				{
@@ -463,7 +457,7 @@ public class throwball : UnityEngine.MonoBehaviour
 					is_gameover = true;
 				}
 			}
-			else if (gameStatus == game_status.TimeBase)
+			else if (GameStatus == game_status.TimeBase)
 			{
 				if (!(countdown > 0f))
 				{
@@ -471,7 +465,7 @@ public class throwball : UnityEngine.MonoBehaviour
 					GameObject.Find("gameover").SendMessage("gameoverf", 3);
 				}
 			}
-			else if (gameStatus == game_status.Player2)
+			else if (GameStatus == game_status.Player2)
 			{
 				if (total_balls <= 0 && !is_player_1_turn)
 				{
@@ -506,12 +500,11 @@ public class throwball : UnityEngine.MonoBehaviour
 		{
 			countdown = 0f;
 		}
-		float num = Mathf.Floor(Mathf.Round(countdown) / 60f);
-		float num2 = Mathf.Round(countdown) % 60f;
+		float minutes = Mathf.Floor(Mathf.Round(countdown) / 60f);
+		float seconds = Mathf.Round(countdown) % 60f;
 		// The time is rounded to whole seconds for display: 45.6 seconds shows as "00:46" and 59.7
 		// as "01:00".
-		string text = string.Format("{0:00}:{1:00}", num, num2);
-		time_text.text = text;
+		time_text.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 	}
 
 	/// <summary>
@@ -520,35 +513,31 @@ public class throwball : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void position_change(int position_no)
 	{
-		int num = position_no;
-		if (num == 1)
+		if (position_no == 1)
 		{
 			transform.position = new Vector3(0f, 0.3799974f, 0f);
 			GameObject.Find("estadio/keeper").transform.localPosition = new Vector3(-52.99206f, -0.2243276f, 0f);
 			GameObject.Find("Main Camera").transform.position = new Vector3(0.18f, 3.33f, 8.2f);
-			Vector3 eulerAngles = new Vector3(11f, 181.2f, 0f);
 			Quaternion rotation = GameObject.Find("Main Camera").transform.rotation;
-			rotation.eulerAngles = eulerAngles;
+			rotation.eulerAngles = new Vector3(11f, 181.2f, 0f);
 			GameObject.Find("Main Camera").transform.rotation = rotation;
 		}
-		else if (num == 2)
+		else if (position_no == 2)
 		{
 			transform.position = new Vector3(-13.18345f, 0.3799974f, 0f);
 			GameObject.Find("estadio/keeper").transform.localPosition = new Vector3(-52.99206f, -1.671367f, 0f);
 			GameObject.Find("Main Camera").transform.position = new Vector3(-17.25547f, 2.96645f, 6.333242f);
-			Vector3 eulerAngles2 = new Vector3(11f, 147.43f, 0f);
 			Quaternion rotation2 = GameObject.Find("Main Camera").transform.rotation;
-			rotation2.eulerAngles = eulerAngles2;
+			rotation2.eulerAngles = new Vector3(11f, 147.43f, 0f);
 			GameObject.Find("Main Camera").transform.rotation = rotation2;
 		}
-		else if (num == 3)
+		else if (position_no == 3)
 		{
 			transform.position = new Vector3(13.18345f, 0.3799974f, 0f);
 			GameObject.Find("estadio/keeper").transform.localPosition = new Vector3(-52.99206f, 1.1f, 0f);
 			GameObject.Find("Main Camera").transform.position = new Vector3(16.45807f, 2.405168f, 4.964073f);
-			Vector3 eulerAngles3 = new Vector3(11f, -147.43f, 0f);
 			Quaternion rotation3 = GameObject.Find("Main Camera").transform.rotation;
-			rotation3.eulerAngles = eulerAngles3;
+			rotation3.eulerAngles = new Vector3(11f, -147.43f, 0f);
 			GameObject.Find("Main Camera").transform.rotation = rotation3;
 		}
 	}
@@ -642,7 +631,7 @@ public class throwball : UnityEngine.MonoBehaviour
 		if (GameStatus == game_status.Target)
 		{
 			// Height uses integer division, so a 1080 px screen gives a 13 px bar.
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width * remaining_width / total_width, Screen.height / 80), Bar);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width * remaining_width / total_width, Screen.height / 80), Bar);
 		}
 	}
 }

@@ -26,7 +26,7 @@ public class touchonfootball : MonoBehaviour
 	public virtual void Update()
 	{
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		RaycastHit raycastHit = default(RaycastHit);
+		RaycastHit raycastHit;
 		Physics.Raycast(ray.origin, ray.direction, out raycastHit);
 		if (Input.GetButtonDown("Fire1") && raycastHit.collider != null && raycastHit.collider.tag == "football")
 		{
