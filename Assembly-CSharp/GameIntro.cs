@@ -17,14 +17,14 @@ public class GameIntro : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reached from touchtoplay. Clearing is_game_over lets throwball.gamesceneset start updating
+	/// Reached from touchtoplay. Clearing is_intro_playing lets throwball.gamesceneset start updating
 	/// the mode's counters and timer.
 	/// </summary>
 	public virtual void stopanimation()
 	{
 		is_game_play = true;
 		GetComponent<UnityEngine.Animation>().Stop("camera movement");
-		throwball.is_game_over = false;
+		throwball.is_intro_playing = false;
 		GameObject.Find("soccer_ball").SendMessage("position_change", 1);
 	}
 }

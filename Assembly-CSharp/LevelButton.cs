@@ -104,12 +104,12 @@ public class LevelButton : MonoBehaviour
 	}
 	public virtual bool IsMobile()
 	{
-		bool flag = Application.platform == RuntimePlatform.Android;
-		if (!flag)
+		bool mobile = Application.platform == RuntimePlatform.Android;
+		if (!mobile)
 		{
-			flag = (Application.platform == RuntimePlatform.IPhonePlayer);
+			mobile = (Application.platform == RuntimePlatform.IPhonePlayer);
 		}
-		return flag;
+		return mobile;
 	}
 	public virtual void Main()
 	{

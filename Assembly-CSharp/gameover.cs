@@ -45,11 +45,11 @@ public class gameover : MonoBehaviour
 		this.Common.active = true;
 		this.pause_window.active = true;
 	}
-	public virtual void gameover_for_2playerf(int nos)
+	public virtual void gameover_for_2playerf(int winner)
 	{
 		this.Common.active = true;
-		// nos indexes the winner textures directly, so it must be a valid index into that array.
-		this.winner_player_gui.texture = this.winner_player_texture[nos];
+		// winner indexes the winner textures directly, so it must be a valid index into that array.
+		this.winner_player_gui.texture = this.winner_player_texture[winner];
 		this.gameover_for_2player.active = true;
 	}
 	public virtual void Reserved(int nos)

@@ -113,10 +113,9 @@ public class mainmenu : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Despite its name, this plays the "out" animation for every menu button, but only for the
-	/// mode buttons.
+	/// Plays the "out" animation of every menu button, when a mode button is pressed.
 	/// </summary>
-	public virtual void btns_in()
+	public virtual void btns_out()
 	{
 		if (this.btnsType == MainButton.Target || this.btnsType == MainButton.Chance || this.btnsType == MainButton.Timed || this.btnsType == MainButton.Player2 || this.btnsType == MainButton.Practis)
 		{
@@ -134,7 +133,7 @@ public class mainmenu : MonoBehaviour
 	}
 	public virtual IEnumerator action_up()
 	{
-		this.btns_in();
+		this.btns_out();
 		switch (this.btnsType)
 		{
 		case MainButton.Target:
@@ -208,12 +207,12 @@ public class mainmenu : MonoBehaviour
 	}
 	public virtual bool IsMobile()
 	{
-		bool flag = Application.platform == RuntimePlatform.Android;
-		if (!flag)
+		bool mobile = Application.platform == RuntimePlatform.Android;
+		if (!mobile)
 		{
-			flag = (Application.platform == RuntimePlatform.IPhonePlayer);
+			mobile = (Application.platform == RuntimePlatform.IPhonePlayer);
 		}
-		return flag;
+		return mobile;
 	}
 	public virtual void Main()
 	{

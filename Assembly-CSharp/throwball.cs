@@ -26,7 +26,7 @@ public class throwball : UnityEngine.MonoBehaviour
 	/// separate flag that marks a finished round.
 	/// </summary>
 	[NonSerialized]
-	public static bool is_game_over = true;
+	public static bool is_intro_playing = true;
 
 	[NonSerialized]
 	public static bool is_move_in_curve;
@@ -39,7 +39,7 @@ public class throwball : UnityEngine.MonoBehaviour
 
 	private bool is_move_right;
 
-	private UnityEngine.GameObject example;
+	private GameObject click_marker;
 
 	private bool is_left_swipe;
 
@@ -155,7 +155,7 @@ public class throwball : UnityEngine.MonoBehaviour
 		transform.eulerAngles = Vector3.zero;
 		is_move_in_curve = false;
 		is_move_right = false;
-		is_game_over = true;
+		is_intro_playing = true;
 		is_gameover = false;
 		touchonfootball.islaunch_ball = false;
 		score_bar_set();
@@ -240,11 +240,11 @@ public class throwball : UnityEngine.MonoBehaviour
 			// launch.
 			if (touchonfootball.islaunch_ball && Input.GetButtonDown("Fire1"))
 			{
-				example = (GameObject)UnityEngine.Object.Instantiate(particlemouse, hit.point, Quaternion.identity);
+				click_marker = (GameObject)UnityEngine.Object.Instantiate(particlemouse, hit.point, Quaternion.identity);
 			}
-			if (example != null)
+			if (click_marker != null)
 			{
-				example.transform.position = hit.point;
+				click_marker.transform.position = hit.point;
 			}
 			if (Input.GetButtonUp("Fire1"))
 			{
@@ -279,15 +279,15 @@ public class throwball : UnityEngine.MonoBehaviour
 					is_reset_timer_start = true;
 					is_football_throw = true;
 				}
-				if (example != null)
+				if (click_marker != null)
 				{
-					UnityEngine.Object.Destroy(example);
+					UnityEngine.Object.Destroy(click_marker);
 				}
 			}
 		}
-		else if (Input.GetButtonUp("Fire1") && example != null)
+		else if (Input.GetButtonUp("Fire1") && click_marker != null)
 		{
-			UnityEngine.Object.Destroy(example);
+			UnityEngine.Object.Destroy(click_marker);
 		}
 		if (is_reset_timer_start)
 		{
@@ -402,7 +402,7 @@ public class throwball : UnityEngine.MonoBehaviour
 
 	public virtual void gamesceneset()
 	{
-		if (!is_game_over)
+		if (!is_intro_playing)
 		{
 			// Target mode shows its progress through the OnGUI bar instead.
 			if (GameStatus != game_status.Target)

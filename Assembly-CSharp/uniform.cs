@@ -10,8 +10,8 @@ public class uniform : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		// Gives 0 to 4, so textures needs at least five entries.
-		int num = UnityEngine.Random.Range(1, 3000) % 5;
-		Debug.Log("random no   =   " + num);
-		goalkeeper.GetComponent<Renderer>().material.mainTexture = textures[num];
+		int kit = UnityEngine.Random.Range(1, 3000) % 5;
+		Debug.Log("random no   =   " + kit);
+		goalkeeper.GetComponent<Renderer>().material.mainTexture = textures[kit];
 	}
 }

@@ -50,11 +50,11 @@ public class RoundTests : Play
 	{
 		Assert.Equal("(0.0, 0.4, 0.0)", Position("soccer_ball").ToString());
 		Assert.True(Playing("Main Camera", "camera movement"));
-		Assert.True(throwball.is_game_over);
+		Assert.True(throwball.is_intro_playing);
 		Do("click touchtoplay");
 		Assert.False(Playing("Main Camera", "camera movement"));
 		Assert.Null(Find("touchtoplay"));
-		Assert.False(throwball.is_game_over);
+		Assert.False(throwball.is_intro_playing);
 	}
 
 	[Theory]
