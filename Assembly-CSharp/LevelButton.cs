@@ -111,7 +111,4 @@ public class LevelButton : MonoBehaviour
 		}
 		return mobile;
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -30,7 +30,4 @@ public class ProgressBar : MonoBehaviour {
 		 // 640. Height is an integer division, so 720/40 gives 18.
 		 GUI.DrawTexture( new Rect(0, 100, (Screen.width*remaining_width)/total_width ,(Screen.height/40)), Bar );
 	}
-	public virtual void Main () {
-	
-	}
 }

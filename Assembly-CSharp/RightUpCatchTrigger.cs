@@ -34,7 +34,4 @@ public class RightUpCatchTrigger : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

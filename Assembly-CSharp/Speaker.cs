@@ -43,7 +43,4 @@ public class Speaker : MonoBehaviour
 		GameObject.Find("Music").SendMessage("music");
 		this.speaker.texture = this.SoundOnTexture;
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -40,7 +40,4 @@ public class centerhigh : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -36,7 +36,4 @@ public class centerlow : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

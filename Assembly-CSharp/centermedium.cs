@@ -35,7 +35,4 @@ public class centermedium : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

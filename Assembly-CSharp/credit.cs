@@ -25,7 +25,4 @@ public class credit : MonoBehaviour
 		base.gameObject.active = false;
 		GameObject.Find("Music").SendMessage("resetbtn");
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -55,7 +55,4 @@ public class gameover : MonoBehaviour
 	public virtual void Reserved(int nos)
 	{
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -12,7 +12,4 @@ public class goal : MonoBehaviour
 			base.gameObject.active = false;
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -36,7 +36,4 @@ public class left_down : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

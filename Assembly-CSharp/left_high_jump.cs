@@ -35,7 +35,4 @@ public class left_high_jump : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

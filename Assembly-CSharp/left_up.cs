@@ -34,7 +34,4 @@ public class left_up : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

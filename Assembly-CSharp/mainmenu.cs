@@ -214,7 +214,4 @@ public class mainmenu : MonoBehaviour
 		}
 		return mobile;
 	}
-	public virtual void Main()
-	{
-	}
 }

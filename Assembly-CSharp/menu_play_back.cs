@@ -137,7 +137,4 @@ public virtual void  OnMouseUp (){
      
       return mobile;
    }
-	public virtual void Main () {
-	
-	}
 }

@@ -31,7 +31,4 @@ public class musiconoff : MonoBehaviour
 		mainmenu.is_child_window_show = false;
 		yield break;
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -35,7 +35,4 @@ public class rght_down : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

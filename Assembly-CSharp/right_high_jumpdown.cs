@@ -35,7 +35,4 @@ public class right_high_jumpdown : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

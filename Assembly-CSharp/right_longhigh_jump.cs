@@ -34,7 +34,4 @@ public class right_longhigh_jump : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

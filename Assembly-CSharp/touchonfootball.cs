@@ -10,14 +10,6 @@ public class touchonfootball : MonoBehaviour
 	[NonSerialized]
 	public static bool islaunch_ball;
 
-	public touchonfootball()
-	{
-	}
-
-	static touchonfootball()
-	{
-	}
-
 	public virtual void Start()
 	{
 		islaunch_ball = false;
@@ -38,9 +30,5 @@ public class touchonfootball : MonoBehaviour
 		{
 			islaunch_ball = false;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
