@@ -22,8 +22,8 @@ public class RightUpCatchTrigger : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// The 57 factor approximates degrees per radian, so the values reach at most about
 			// 179.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// Faster than 5 and idle. Otherwise the ball passes without a reaction.
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)

@@ -25,8 +25,8 @@ public class centerhigh : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// The factor 57 turns radians into roughly degrees. A head-on ball gives dot -1, acos
 			// pi, about 179, and passes. A sideways ball gives dot 0, about 89.5, and fails.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// A save starts only above 5 units per second and only from idle, so one shot
 				// cannot start a second dive.

@@ -23,8 +23,8 @@ public class centerlow : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// The result is radians times 57, so it stays between 0 and about 179. Only the "> 90"
 			// half of the test can reject a ball.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// The speed floor ignores slow rolling balls, and the idle check stops it from
 				// overriding a save already running.

@@ -22,8 +22,8 @@ public class centermedium : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// Results above 90 mean the ball moves against the keeper's forward direction, towards
 			// the goal he guards.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// Unlike the other zones, this one does not require the keeper to be idle. It only
 				// rejects kinematic balls, so it can interrupt another save.

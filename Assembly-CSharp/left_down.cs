@@ -23,8 +23,8 @@ public class left_down : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// A zero velocity normalizes to zero, so the dot is 0 and the result is about 89.5.
 			// That fails the test, so a stopped ball never triggers a dive.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)
 				{

@@ -22,8 +22,8 @@ public class left_high_jump : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// Radians times 57 gives an approximate angle in degrees. Values over 90 mean the ball
 			// approaches the keeper's front.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// The speed and idle checks match the other zones.
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)

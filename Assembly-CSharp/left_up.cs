@@ -22,8 +22,8 @@ public class left_up : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// The ball counts as incoming when this angle exceeds 90. Acos never returns more than
 			// pi, so the upper bound of 270 is never reached.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// Saves start only from idle, so the first zone the ball enters wins.
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)

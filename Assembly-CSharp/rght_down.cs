@@ -22,8 +22,8 @@ public class rght_down : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// A head-on shot, with dot -1, gives about 179 and passes. A shot along the keeper's
 			// forward gives 0 and is ignored.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// The speed must exceed 5, and the keeper must be idle so saves do not stack.
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)

@@ -22,8 +22,8 @@ public class right_high_jumpdown : MonoBehaviour
 			vector.Normalize();
 			float f = Vector3.Dot(lhs, vector);
 			// An angle above 90 means the ball travels against the keeper's facing, into the goal.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// The state must be idle, so this zone and the right-up zone cannot both fire on
 				// one shot.

@@ -22,8 +22,8 @@ public class right_longhigh_jump : MonoBehaviour
 			float f = Vector3.Dot(lhs, vector);
 			// Converts the direction difference to approximate degrees. A perpendicular ball gives
 			// about 89.5 and does not trigger.
-			float num = Mathf.Acos(f) * 57f;
-			if (num > 90f && num < 270f)
+			float angle = Mathf.Acos(f) * 57f;
+			if (angle > 90f && angle < 270f)
 			{
 				// The speed and idle guard is shared by every zone that writes the keeper state.
 				if (other.gameObject.GetComponent<Rigidbody>().velocity.magnitude > 5f && goal_keeper.goalkeeperstate == goalkeeper.idle)
