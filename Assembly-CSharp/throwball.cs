@@ -232,7 +232,7 @@ public class throwball : UnityEngine.MonoBehaviour
 		}
 		shadow.transform.position = new Vector3(transform.position.x, 0.2128144f, transform.position.z);
 		// Aiming and shooting need the pointer to be over a collider, and hit feeds getposition; a
-		// release elsewhere only removes the click marker.
+		// release anywhere removes the click marker.
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if (Physics.Raycast(ray.origin, ray.direction, out hit))
 		{
@@ -279,13 +279,9 @@ public class throwball : UnityEngine.MonoBehaviour
 					is_reset_timer_start = true;
 					is_football_throw = true;
 				}
-				if (click_marker != null)
-				{
-					UnityEngine.Object.Destroy(click_marker);
-				}
 			}
 		}
-		else if (Input.GetButtonUp("Fire1") && click_marker != null)
+		if (Input.GetButtonUp("Fire1") && click_marker != null)
 		{
 			UnityEngine.Object.Destroy(click_marker);
 		}
